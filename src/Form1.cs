@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Configuration;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
@@ -573,10 +574,10 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
             {
                 // Ping some well-known hosts.
                 Ping pingSender = new Ping();
-                PingReply reply1 = pingSender.Send("www.google.com", 5000);
-                PingReply reply2 = pingSender.Send("www.yahoo.com", 2000);
-                PingReply reply3 = pingSender.Send("168.95.1.1", 2000);
-                PingReply reply4 = pingSender.Send("www.firmware-vendor.example", 2000);
+                PingReply reply1 = pingSender.Send(ConfigurationManager.AppSettings["PingHost1"], 5000);
+                PingReply reply2 = pingSender.Send(ConfigurationManager.AppSettings["PingHost2"], 2000);
+                PingReply reply3 = pingSender.Send(ConfigurationManager.AppSettings["PingHost3"], 2000);
+                PingReply reply4 = pingSender.Send(ConfigurationManager.AppSettings["PingHost4"], 2000);
                 if (reply1.Status == IPStatus.Success || reply2.Status == IPStatus.Success || reply3.Status == IPStatus.Success || reply4.Status == IPStatus.Success)
                 {
                     readServerFirmwareVersion();
@@ -1063,16 +1064,16 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
                                 SDFirmwareVersion.ToLower() != "v1.9.1") ||
                                 wifiModule.ToLower() == "ar6003")
                         {
-                            Client.DownloadFile("http://www.firmware-vendor.example/Firmware/WiFiSDUpdateTool/AR6003/image3.bin",
+                            Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6003/image3.bin",
                                                drive + "image3");
                             downloadFileBackgroundWorker.ReportProgress(timeforUpdate*82/timeforUpdate);
-                            Client.DownloadFile("http://www.firmware-vendor.example/Firmware/WiFiSDUpdateTool/AR6003/initramfs3.gz",
+                            Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6003/initramfs3.gz",
                                                 drive + "initramfs3.gz");
                             downloadFileBackgroundWorker.ReportProgress(timeforUpdate*164/timeforUpdate);
-                            Client.DownloadFile("http://www.firmware-vendor.example/Firmware/WiFiSDUpdateTool/AR6003/mtd_jffs2.bin",
+                            Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6003/mtd_jffs2.bin",
                                                 drive + "mtd_jffs2.bin");
                             downloadFileBackgroundWorker.ReportProgress(timeforUpdate*196/timeforUpdate);
-                            Client.DownloadFile("http://www.firmware-vendor.example/Firmware/WiFiSDUpdateTool/AR6003/program.bin",
+                            Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6003/program.bin",
                                                 drive + "program.bin");
                             downloadFileBackgroundWorker.ReportProgress(timeforUpdate);
                         }
@@ -1080,16 +1081,16 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
                         {
 
                             
-                            Client.DownloadFile("http://www.firmware-vendor.example/Firmware/WiFiSDUpdateTool/AR6005/image3.bin",
+                            Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6005/image3.bin",
                                                drive + "image3");
                             downloadFileBackgroundWorker.ReportProgress(timeforUpdate*82/timeforUpdate);
-                            Client.DownloadFile("http://www.firmware-vendor.example/Firmware/WiFiSDUpdateTool/AR6005/initramfs3.gz",
+                            Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6005/initramfs3.gz",
                                                 drive + "initramfs3.gz");
                             downloadFileBackgroundWorker.ReportProgress(timeforUpdate*164/timeforUpdate);
-                            Client.DownloadFile("http://www.firmware-vendor.example/Firmware/WiFiSDUpdateTool/AR6005/mtd_jffs2.bin",
+                            Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6005/mtd_jffs2.bin",
                                                 drive + "mtd_jffs2.bin");
                             downloadFileBackgroundWorker.ReportProgress(timeforUpdate*196/timeforUpdate);
-                            Client.DownloadFile("http://www.firmware-vendor.example/Firmware/WiFiSDUpdateTool/AR6005/program.bin",
+                            Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6005/program.bin",
                                                 drive + "program.bin");
                             downloadFileBackgroundWorker.ReportProgress(timeforUpdate);
                         }
@@ -1097,16 +1098,16 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
                     else
                     {
 
-                        Client.DownloadFile("http://www.firmware-vendor.example/Firmware/WiFiSDUpdateTool/AR6005/image3.bin",
+                        Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6005/image3.bin",
                                                drive + "image3");
                         downloadFileBackgroundWorker.ReportProgress(timeforUpdate * 82 / timeforUpdate);
-                        Client.DownloadFile("http://www.firmware-vendor.example/Firmware/WiFiSDUpdateTool/AR6005/initramfs3.gz",
+                        Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6005/initramfs3.gz",
                                             drive + "initramfs3.gz");
                         downloadFileBackgroundWorker.ReportProgress(timeforUpdate * 164 / timeforUpdate);
-                        Client.DownloadFile("http://www.firmware-vendor.example/Firmware/WiFiSDUpdateTool/AR6005/mtd_jffs2.bin",
+                        Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6005/mtd_jffs2.bin",
                                             drive + "mtd_jffs2.bin");
                         downloadFileBackgroundWorker.ReportProgress(timeforUpdate * 196 / timeforUpdate);
-                        Client.DownloadFile("http://www.firmware-vendor.example/Firmware/WiFiSDUpdateTool/AR6005/program.bin",
+                        Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6005/program.bin",
                                             drive + "program.bin");
                         downloadFileBackgroundWorker.ReportProgress(timeforUpdate);
                     }
@@ -1254,7 +1255,7 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
         /// </summary>
         public void readServerFirmwareVersion()
         {
-            XmlTextReader xtr = new XmlTextReader("http://www.firmware-vendor.example/files/software/ini.xml");
+            XmlTextReader xtr = new XmlTextReader(ConfigurationManager.AppSettings["UpdateServer"] + "/files/software/ini.xml");
             xtr.DtdProcessing = DtdProcessing.Ignore;
             while (xtr.Read())
             {
