@@ -543,7 +543,13 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
                 while (!process.HasExited || CheckSDResume())
                 {
                     System.Threading.Thread.Sleep(10);
+                    timeout++;
+                    if (timeout > 1000)
+                    {
+                        break;
+                    }
                 }
+                timeout = 0;
                 process.StartInfo.Arguments = "enable @" + ID + "*";
                 process.Start();
                 while (!process.HasExited)

@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -82,6 +83,24 @@ namespace FirmwareUpdateTool_OnePort.Tests
                 Assert.Equal("Not Connected", form.Controls["NetStatusLabel"].Text);
                 Assert.Equal("", form.Controls["ServerVerLabel"].Text);
                 Assert.Equal("No Device", form.Controls["DevInfoLabel"].Text);
+            }
+        }
+
+        [Fact]
+        public void ReplugGivesUpWaitingWhenTheCardStaysAfterTheDisableTool()
+        {
+            using (Form1 form = new Form1())
+            {
+                // The disable tool exits, but the card ("/", always ready) stays, as when disabling is refused.
+                typeof(Form1).GetField("toolType", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, "true");
+                FieldInfo card = typeof(Form1).GetField("SD_Card", BindingFlags.NonPublic | BindingFlags.Instance);
+                Form1.WiFiSD_Device device = (Form1.WiFiSD_Device)card.GetValue(form);
+                device.drivePath = "/";
+                card.SetValue(form, device);
+                Thread replug = new Thread(() => form.RePlugCard("USB"));
+                replug.IsBackground = true;
+                replug.Start();
+                Assert.True(replug.Join(30000));
             }
         }
     }
