@@ -556,6 +556,7 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
                 {
                     System.Threading.Thread.Sleep(10);
                 }
+                process.Close();
 
                 while (!CheckSDResume())
                 {
