@@ -401,6 +401,8 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
             long AddrRoot, AddrVolume, AddrCluster_DCIM, AddrCluster_DATA;
             byte[] clusterBuf, OriginClusterBuf;
             long clusterSize;
+            SafeFileHandle handleValue = null;
+            System.IO.FileStream sdcard = null;
             bool PowerOK = false;
             try
             {
@@ -410,12 +412,12 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
                 clusterSize = SectorsPerCluster * BytesPerSector;
 
                 //--- Get the address of the cluster link tabel ---
-                SafeFileHandle handleValue = CreateFile(@"\\.\" + sdcardPath.Substring(0, 2), EFileAccess.GenericRead, EFileShare.Read | EFileShare.Write, IntPtr.Zero, ECreationDisposition.OpenExisting, EFileAttributes.NoBuffering | EFileAttributes.RandomAccess, IntPtr.Zero);
+                handleValue = CreateFile(@"\\.\" + sdcardPath.Substring(0, 2), EFileAccess.GenericRead, EFileShare.Read | EFileShare.Write, IntPtr.Zero, ECreationDisposition.OpenExisting, EFileAttributes.NoBuffering | EFileAttributes.RandomAccess, IntPtr.Zero);
                 if (handleValue.IsInvalid)
                 {
                     throw new IOException("Unable to access drive. Win32 Error Code " + Marshal.GetLastWin32Error());
                 }
-                System.IO.FileStream sdcard = new System.IO.FileStream(handleValue, System.IO.FileAccess.Read);
+                sdcard = new System.IO.FileStream(handleValue, System.IO.FileAccess.Read);
                 sdcard.Seek(0, System.IO.SeekOrigin.Begin);
                 clusterBuf = new byte[512];
                 sdcard.Read(clusterBuf, 0, 512);
@@ -484,6 +486,10 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
             }
             catch (Exception)
             {
+                if (sdcard != null)
+                    sdcard.Close();
+                if (handleValue != null)
+                    handleValue.Close();
                 return false;
             }
         }
@@ -612,6 +618,8 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
             long AddrRoot, AddrCluster_DCIM;
             byte[] clusterBuf;
             long clusterSize;
+            SafeFileHandle handleValue = null;
+            FileStream sdcard = null;
             try
             {
 
@@ -620,12 +628,12 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
                 GetDiskFreeSpace(path, out SectorsPerCluster, out BytesPerSector, out NumberOfFreeClusters, out TotalNumberOfClusters);
                 clusterSize = SectorsPerCluster * BytesPerSector;
                 //--- Get the address of the cluster link tabel ---
-                SafeFileHandle handleValue = CreateFile(@"\\.\" + path.Substring(0, 2), EFileAccess.GenericRead, EFileShare.Read | EFileShare.Write, IntPtr.Zero, ECreationDisposition.OpenExisting, EFileAttributes.NoBuffering | EFileAttributes.RandomAccess, IntPtr.Zero);
+                handleValue = CreateFile(@"\\.\" + path.Substring(0, 2), EFileAccess.GenericRead, EFileShare.Read | EFileShare.Write, IntPtr.Zero, ECreationDisposition.OpenExisting, EFileAttributes.NoBuffering | EFileAttributes.RandomAccess, IntPtr.Zero);
                 if (handleValue.IsInvalid)
                 {
                     throw new IOException("Unable to access drive. Win32 Error Code " + Marshal.GetLastWin32Error());
                 }
-                FileStream sdcard = new System.IO.FileStream(handleValue, System.IO.FileAccess.Read);
+                sdcard = new System.IO.FileStream(handleValue, System.IO.FileAccess.Read);
                 sdcard.Seek(0, System.IO.SeekOrigin.Begin);
                 clusterBuf = new byte[512];
                 sdcard.Read(clusterBuf, 0, 512);
@@ -707,6 +715,10 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
             }
             catch (Exception)
             {
+                if (sdcard != null)
+                    sdcard.Close();
+                if (handleValue != null)
+                    handleValue.Close();
                 return "";
             }
             #endregion
@@ -718,6 +730,8 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
             long AddrRoot, AddrCluster_DCIM;
             byte[] clusterBuf;
             long clusterSize;
+            SafeFileHandle handleValue = null;
+            FileStream sdcard = null;
             try
             {
 
@@ -726,12 +740,12 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
                 GetDiskFreeSpace(path, out SectorsPerCluster, out BytesPerSector, out NumberOfFreeClusters, out TotalNumberOfClusters);
                 clusterSize = SectorsPerCluster * BytesPerSector;
                 //--- Get the address of the cluster link tabel ---
-                SafeFileHandle handleValue = CreateFile(@"\\.\" + path.Substring(0, 2), EFileAccess.GenericRead, EFileShare.Read | EFileShare.Write, IntPtr.Zero, ECreationDisposition.OpenExisting, EFileAttributes.NoBuffering | EFileAttributes.RandomAccess, IntPtr.Zero);
+                handleValue = CreateFile(@"\\.\" + path.Substring(0, 2), EFileAccess.GenericRead, EFileShare.Read | EFileShare.Write, IntPtr.Zero, ECreationDisposition.OpenExisting, EFileAttributes.NoBuffering | EFileAttributes.RandomAccess, IntPtr.Zero);
                 if (handleValue.IsInvalid)
                 {
                     throw new IOException("Unable to access drive. Win32 Error Code " + Marshal.GetLastWin32Error());
                 }
-                FileStream sdcard = new System.IO.FileStream(handleValue, System.IO.FileAccess.Read);
+                sdcard = new System.IO.FileStream(handleValue, System.IO.FileAccess.Read);
                 sdcard.Seek(0, System.IO.SeekOrigin.Begin);
                 clusterBuf = new byte[512];
                 sdcard.Read(clusterBuf, 0, 512);
@@ -805,6 +819,10 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
             }
             catch (Exception)
             {
+                if (sdcard != null)
+                    sdcard.Close();
+                if (handleValue != null)
+                    handleValue.Close();
                 return "";
             }
             #endregion
