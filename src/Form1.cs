@@ -668,7 +668,7 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
                                 {
                                     for (m = 0; m < j + 512; m++)
                                     {
-                                        if (clusterBuf[j + m + 11] != 0x00)
+                                        if (j + m + 11 < 512 && clusterBuf[j + m + 11] != 0x00)
                                         {
                                             try
                                             {
