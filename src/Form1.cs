@@ -1313,6 +1313,7 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
                     }
                 }
             }
+            xtr.Close();
         }
 
 
