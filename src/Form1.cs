@@ -1368,6 +1368,7 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
                 {
                     MessageBox.Show("Process aborted abnormally\nPlease re-plug Wi-Fi SD and update again", "Error Message",
                        MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button3, MessageBoxOptions.DefaultDesktopOnly);
+                    e.Cancel = true;
                     return;
                 }
                 System.Threading.Thread.Sleep(1000);
@@ -1432,7 +1433,13 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
 
         private void checkHWBackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (!downloadFileBackgroundWorker.IsBusy)
+            if (e.Cancelled)
+            {
+                progressBar1.Value = 0;
+                timer1.Enabled = true;
+                StartButton.Enabled = true;
+            }
+            else if (!downloadFileBackgroundWorker.IsBusy)
             {
                 StartButton.Enabled = false;
                 timer1.Enabled = false;
