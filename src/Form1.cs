@@ -320,7 +320,7 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
                     }
                     else
                     {
-                        if (SD_Card.state != 3)
+                        if (SD_Card.state != UpdateFail)
                         {
                             //show message
                             MessageBox.Show("Please backup your data before update Wi-Fi SD firmware", "Message",
@@ -329,7 +329,7 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
                             s = d.Name;
                             SD_Card.freeSpace = d.AvailableFreeSpace;
                             SD_Card.totalSize = (int)(d.TotalSize / 1000000000);
-                            SD_Card.state = 1;
+                            SD_Card.state = PlugIn;
                             SDFirmwareVersion = "";
                             break;
                         }
@@ -339,9 +339,9 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
 
             SD_Card.drivePath = s;
 
-            if ((SD_Card.drivePath == "") && (isRePlug == false) && (SD_Card.state != 2))
+            if ((SD_Card.drivePath == "") && (isRePlug == false) && (SD_Card.state != UpdatePass))
             {
-                SD_Card.state = 0;
+                SD_Card.state = PlugOut;
             }
         }
 
@@ -381,7 +381,7 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
                                     MessageBoxDefaultButton.Button3, MessageBoxOptions.DefaultDesktopOnly);
                         SD_Card.freeSpace = d.AvailableFreeSpace;
                         SD_Card.totalSize = (int)(d.TotalSize / 1000000000);
-                        SD_Card.state = 1;
+                        SD_Card.state = PlugIn;
                         SDFirmwareVersion = "";
                         return;
                     }
@@ -389,7 +389,7 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
             }
             else if (SD_Card.drivePath == "")
             {
-                SD_Card.state = 0;
+                SD_Card.state = PlugOut;
             }
         }
         public void checkPic3Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
