@@ -422,9 +422,7 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
                 clusterBuf = new byte[512];
                 sdcard.Read(clusterBuf, 0, 512);
                 AddrRoot = (clusterBuf[11 + 4] * 256 + clusterBuf[10 + 4] + (clusterBuf[35 + 4] * 256 * 256 * 256 + clusterBuf[34 + 4] * 256 * 256 + clusterBuf[33 + 4] * 256 + clusterBuf[32 + 4]) * 2) * 512;
-                var Bytes16per = clusterBuf[11 + 4];
-                var Bytes15per = clusterBuf[10 + 4];
-                AddrVolume = (Bytes16per * 256 + Bytes15per) * 512;
+                AddrVolume = (clusterBuf[11 + 4] * 256 + clusterBuf[10 + 4]) * 512;
                 sdcard.Seek(AddrRoot, System.IO.SeekOrigin.Begin);
                 clusterBuf = new byte[512];
                 sdcard.Read(clusterBuf, 0, 512);
@@ -447,7 +445,7 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
                                 int offsetAddr = (int)((AddrCluster_DATA * 4) % 512);
                                 /* Algorism
                                  * (AddrCluster_DATA * 4) : The entry for this cluster 
-                                 * AddrVolume : (Bytes16per * 256 + Bytes15per) * 512, the address where the first cluster link entry is stored.
+                                 * AddrVolume : reserved sector count (boot sector bytes 14 and 15) * 512, the address where the first cluster link entry is stored.
                                  * By this algrism, to know the next cluster link entry.
                                  * */
                                 sdcard.Seek((AddrCluster_DATA * 4) + AddrVolume - offsetAddr, System.IO.SeekOrigin.Begin);
@@ -639,8 +637,6 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
                 sdcard.Read(clusterBuf, 0, 512);
 
                 AddrRoot = (clusterBuf[11 + 4] * 256 + clusterBuf[10 + 4] + (clusterBuf[35 + 4] * 256 * 256 * 256 + clusterBuf[34 + 4] * 256 * 256 + clusterBuf[33 + 4] * 256 + clusterBuf[32 + 4]) * 2) * 512;
-                var Bytes16per = clusterBuf[11 + 4];
-                var Bytes15per = clusterBuf[10 + 4];
 
                 sdcard.Seek(AddrRoot, System.IO.SeekOrigin.Begin);
                 int i, j;
@@ -751,8 +747,6 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
                 sdcard.Read(clusterBuf, 0, 512);
 
                 AddrRoot = (clusterBuf[11 + 4] * 256 + clusterBuf[10 + 4] + (clusterBuf[35 + 4] * 256 * 256 * 256 + clusterBuf[34 + 4] * 256 * 256 + clusterBuf[33 + 4] * 256 + clusterBuf[32 + 4]) * 2) * 512;
-                var Bytes16per = clusterBuf[11 + 4];
-                var Bytes15per = clusterBuf[10 + 4];
 
                 sdcard.Seek(AddrRoot, System.IO.SeekOrigin.Begin);
                 int i, j;
