@@ -613,7 +613,7 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
         public string ReadSDVersion(string path)
         {
             #region decode clusterlink
-            long AddrRoot, AddrCluster_DCIM;
+            long AddrRoot, AddrCluster_VERSION;
             byte[] clusterBuf;
             long clusterSize;
             SafeFileHandle handleValue = null;
@@ -653,8 +653,8 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
                     {
                         if (clusterBuf[i] == 0x54 && clusterBuf[i + 1] == 0x53 && clusterBuf[i + 2] == 0x5F && clusterBuf[i + 3] == 0x56 && clusterBuf[i + 4] == 0x45 && clusterBuf[i + 5] == 0x52)
                         {
-                            AddrCluster_DCIM = (clusterBuf[i + 17 + 4] * 256 * 256 * 256 + clusterBuf[i + 16 + 4] * 256 * 256 + clusterBuf[i + 23 + 4] * 256 + clusterBuf[i + 22 + 4]);
-                            sdcard.Seek(AddrRoot + (AddrCluster_DCIM - 2) * clusterSize, System.IO.SeekOrigin.Begin);
+                            AddrCluster_VERSION = (clusterBuf[i + 17 + 4] * 256 * 256 * 256 + clusterBuf[i + 16 + 4] * 256 * 256 + clusterBuf[i + 23 + 4] * 256 + clusterBuf[i + 22 + 4]);
+                            sdcard.Seek(AddrRoot + (AddrCluster_VERSION - 2) * clusterSize, System.IO.SeekOrigin.Begin);
                             clusterBuf = new byte[512];
                             sdcard.Read(clusterBuf, 0, 512);
                             //--- Search "Revision" in ts_version.inc ---
@@ -723,7 +723,7 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
         public string ReadWiFiModule(string path)
         {
             #region decode clusterlink
-            long AddrRoot, AddrCluster_DCIM;
+            long AddrRoot, AddrCluster_INFO;
             byte[] clusterBuf;
             long clusterSize;
             SafeFileHandle handleValue = null;
@@ -763,8 +763,8 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
                     {
                         if (clusterBuf[i] == 0x48 && clusterBuf[i + 1] == 0x41 && clusterBuf[i + 2] == 0x52 && clusterBuf[i + 3] == 0x44 && clusterBuf[i + 4] == 0x57 && clusterBuf[i + 5] == 0x41)
                         {
-                            AddrCluster_DCIM = (clusterBuf[i + 17 + 4] * 256 * 256 * 256 + clusterBuf[i + 16 + 4] * 256 * 256 + clusterBuf[i + 23 + 4] * 256 + clusterBuf[i + 22 + 4]);
-                            sdcard.Seek(AddrRoot + (AddrCluster_DCIM - 2) * clusterSize, System.IO.SeekOrigin.Begin);
+                            AddrCluster_INFO = (clusterBuf[i + 17 + 4] * 256 * 256 * 256 + clusterBuf[i + 16 + 4] * 256 * 256 + clusterBuf[i + 23 + 4] * 256 + clusterBuf[i + 22 + 4]);
+                            sdcard.Seek(AddrRoot + (AddrCluster_INFO - 2) * clusterSize, System.IO.SeekOrigin.Begin);
                             clusterBuf = new byte[512];
                             sdcard.Read(clusterBuf, 0, 512);
                             //--- Search "Wifi Module" in hardware.info ---
