@@ -1085,13 +1085,13 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
                         {
                             Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6003/image3.bin",
                                                drive + "image3");
-                            downloadFileBackgroundWorker.ReportProgress(timeforUpdate*82/timeforUpdate);
+                            downloadFileBackgroundWorker.ReportProgress(82);
                             Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6003/initramfs3.gz",
                                                 drive + "initramfs3.gz");
-                            downloadFileBackgroundWorker.ReportProgress(timeforUpdate*164/timeforUpdate);
+                            downloadFileBackgroundWorker.ReportProgress(164);
                             Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6003/mtd_jffs2.bin",
                                                 drive + "mtd_jffs2.bin");
-                            downloadFileBackgroundWorker.ReportProgress(timeforUpdate*196/timeforUpdate);
+                            downloadFileBackgroundWorker.ReportProgress(196);
                             Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6003/program.bin",
                                                 drive + "program.bin");
                             downloadFileBackgroundWorker.ReportProgress(timeforUpdate);
@@ -1102,13 +1102,13 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
                             
                             Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6005/image3.bin",
                                                drive + "image3");
-                            downloadFileBackgroundWorker.ReportProgress(timeforUpdate*82/timeforUpdate);
+                            downloadFileBackgroundWorker.ReportProgress(82);
                             Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6005/initramfs3.gz",
                                                 drive + "initramfs3.gz");
-                            downloadFileBackgroundWorker.ReportProgress(timeforUpdate*164/timeforUpdate);
+                            downloadFileBackgroundWorker.ReportProgress(164);
                             Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6005/mtd_jffs2.bin",
                                                 drive + "mtd_jffs2.bin");
-                            downloadFileBackgroundWorker.ReportProgress(timeforUpdate*196/timeforUpdate);
+                            downloadFileBackgroundWorker.ReportProgress(196);
                             Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6005/program.bin",
                                                 drive + "program.bin");
                             downloadFileBackgroundWorker.ReportProgress(timeforUpdate);
@@ -1119,13 +1119,13 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
 
                         Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6005/image3.bin",
                                                drive + "image3");
-                        downloadFileBackgroundWorker.ReportProgress(timeforUpdate * 82 / timeforUpdate);
+                        downloadFileBackgroundWorker.ReportProgress(82);
                         Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6005/initramfs3.gz",
                                             drive + "initramfs3.gz");
-                        downloadFileBackgroundWorker.ReportProgress(timeforUpdate * 164 / timeforUpdate);
+                        downloadFileBackgroundWorker.ReportProgress(164);
                         Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6005/mtd_jffs2.bin",
                                             drive + "mtd_jffs2.bin");
-                        downloadFileBackgroundWorker.ReportProgress(timeforUpdate * 196 / timeforUpdate);
+                        downloadFileBackgroundWorker.ReportProgress(196);
                         Client.DownloadFile(ConfigurationManager.AppSettings["UpdateServer"] + "/Firmware/WiFiSDUpdateTool/AR6005/program.bin",
                                             drive + "program.bin");
                         downloadFileBackgroundWorker.ReportProgress(timeforUpdate);
