@@ -27,7 +27,7 @@ namespace FirmwareUpdateTool_OnePort
              IntPtr hTemplateFile
          );
 
-        #endregion DllImpport
+        #endregion DllImport
 
         #region Constant and Variable declaration
         const int PlugOut = 0;
@@ -229,7 +229,7 @@ out long lpBytesPerSector, out long lpNumberOfFreeClusters, out long lpTotalNumb
 
             wifiModule = "";
         }
-        #endregion Form instrumentation
+        #endregion Form initiallize
 
         #region Function
         /// <summary>
